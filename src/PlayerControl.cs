@@ -189,6 +189,7 @@ public class PlayerControl : MonoBehaviour {
         {
             // Arrival at the next tower: scoring runs first, then the ball stops flying and is
             // pulled onto the new seat as a kinematic body.
+            GameObject.Find("_GM").SendMessage("AddCoins");
             GameObject.Find("_GM").SendMessage("TowerReached");
             isFlying = false;
             // Half a second of delay keeps the landing tap from starting a new pull straight away.

@@ -80,6 +80,7 @@ public class Score : MonoBehaviour {
     public void AddCoins()
     {
         coins += 10 + multiTower * 5;
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 10 + multiTower * 5);
     }
 	
 	// Update is called once per frame
@@ -96,6 +97,12 @@ public class Score : MonoBehaviour {
             savescore = score;
             PlayerPrefs.SetInt("SaveScore", score);
             PlayerPrefs.SetInt("SaveTowers", savetowers);
+        }
+
+        // A better score, continued run or not, becomes the best that the menu shows.
+        if (PlayerControl.isDead == true && score > PlayerPrefs.GetInt("Score"))
+        {
+            PlayerPrefs.SetInt("Score", score);
         }
 
         if (PlayerControl.isDead == false)
