@@ -3,7 +3,6 @@
 // where the objects are.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -45,11 +45,6 @@ namespace UnityEngine
 			return scene.Where (go => go.activeInHierarchy).ToList ();
 		}
 
-		public static bool InScene (GameObject go)
-		{
-			return scene.Contains (go);
-		}
-
 		internal static void Call (object target, string methodName, params object[] args)
 		{
 			MethodInfo method = target.GetType ().GetMethod (methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance,

@@ -54,7 +54,7 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj)
 		{
-			Engine.destroyed.Add (obj is Component ? ((Component)obj).gameObject : (GameObject)obj);
+			Engine.destroyed.Add ((GameObject)obj);
 		}
 
 		public static T FindObjectOfType<T> ()

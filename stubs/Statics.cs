@@ -67,7 +67,7 @@ namespace UnityEngine
 
 		public static float Range (float min, float max)
 		{
-			return min + (float)random.NextDouble () * (max - min);
+			return min + (float)(random.Next (int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
 		}
 	}
 

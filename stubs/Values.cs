@@ -23,8 +23,6 @@ namespace UnityEngine
 			t = t < 0 ? 0 : t > 1 ? 1 : t;
 			return new Vector2 (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
 		}
-
-		public override string ToString () { return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ")"; }
 	}
 
 	public struct Vector3

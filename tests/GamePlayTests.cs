@@ -27,8 +27,8 @@ public class GamePlayTests : SceneTest
 		Input.mouseHeld = true;
 		Frames (hold);
 		Input.mouseHeld = false;
-		while (Tower.spring.transform.localScale.x <= 1.1f)
-			Frame ();
+		Frames (0.1f);
+		Assert.True (Tower.spring.transform.localScale.x > 1.1f);
 		Touch ("Galiukas");
 	}
 
