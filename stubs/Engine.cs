@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		static readonly List<GameObject> scene = new List<GameObject> ();
 		internal static readonly HashSet<GameObject> destroyed = new HashSet<GameObject> ();
-		internal static List<Timer> timers = new List<Timer> ();
+		internal static readonly List<Timer> timers = new List<Timer> ();
 		internal static bool levelLoading;
 
 		internal static void Join (GameObject go)
@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Live ()
 		{
-			return scene.Where (go => go.activeInHierarchy).ToList ();
+			return scene.Where (go => go.activeInHierarchy);
 		}
 
 		internal static void Call (object target, string methodName, params object[] args)
