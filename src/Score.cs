@@ -27,7 +27,7 @@ public class Score : MonoBehaviour {
         if (PlayerPrefs.GetInt("canShow") == 1)
         {
             coins = 0;
-            score += PlayerPrefs.GetInt("SaveScore");
+            score = PlayerPrefs.GetInt("SaveScore");
             reachedTowers = PlayerPrefs.GetInt("SaveTowers");
         }
         else

@@ -97,7 +97,7 @@ public class Tower : MonoBehaviour {
             pl.Play();
             shoot = true;
             canShoot = false;
-            GameObject.Find("Galiukas").gameObject.GetComponent<Collider2D>().enabled = true;
+            galiukas.GetComponent<Collider2D>().enabled = true;
             // After 0.6 s the game freezes so the tap-to-fly hint can be read; PlayerControl
             // unfreezes it on the first tap.
             Invoke("TutorialWait", 0.6f);
@@ -156,7 +156,7 @@ public class Tower : MonoBehaviour {
             pl.Play();
             shoot = true;
             canShoot = false;
-            GameObject.Find("Galiukas").gameObject.GetComponent<Collider2D>().enabled = true;
+            galiukas.GetComponent<Collider2D>().enabled = true;
         }
 
         if(shoot == true)

@@ -93,6 +93,22 @@ public class GamePlayTests : SceneTest
 	}
 
 	[Fact]
+	public void ReleasingALaterTowerArmsItsOwnKnobWhileTheFirstStillStands ()
+	{
+		Started ();
+		Launch (1);
+		Find<TowersGenerator> ("_GM").Generate ();
+		Frame ();
+		Tower later = Object.FindObjectsOfType<Tower> ().Last ();
+		later.canShoot = true;
+		Input.mouseHeld = true;
+		Frames (0.5f);
+		Input.mouseHeld = false;
+		Frame ();
+		Assert.True (later.galiukas.GetComponent<Collider2D> ().enabled);
+	}
+
+	[Fact]
 	public void EachClickInFlightLiftsTheBall ()
 	{
 		Started ();
@@ -133,7 +149,7 @@ public class GamePlayTests : SceneTest
 		Assert.False (Tower.canShoot);
 		Frames (0.35f);
 		Assert.True (Tower.canShoot);
-		Assert.Equal (Find<Transform> ("BallPlace").position.y, Ball.transform.position.y, 1);
+		Assert.Equal (Find<Transform> ("BallPlace").position.y, Ball.transform.position.y, 0.01f);
 		Assert.False (Find<Animator> ("Range").enabled);
 		Assert.InRange (Find<SpriteRenderer> ("Range").color.a, 0, 0.5f);
 	}
