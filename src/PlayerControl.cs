@@ -238,10 +238,10 @@ public class PlayerControl : MonoBehaviour {
         Control();
         PowerUps();
         RangeLerp();
-        Camera gg = GameObject.Find("MainCamera").GetComponent<Camera>();
+        Camera mainCamera = GameObject.Find("MainCamera").GetComponent<Camera>();
 
         //jei uzkliuna uz kameros
-        if(gameObject.transform.position.x < gg.ScreenToWorldPoint(Vector3.zero).x + 0.4f)
+        if(gameObject.transform.position.x < mainCamera.ScreenToWorldPoint(Vector3.zero).x + 0.4f)
         {
             Destroy(gameObject);
             Death();
