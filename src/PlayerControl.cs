@@ -230,7 +230,7 @@ public class PlayerControl : MonoBehaviour {
     {
         // Finds the first object tagged Tower; this assumes that is the tower the ball just landed
         // on.
-        GameObject.FindWithTag("Tower").gameObject.GetComponent<Tower>().canShoot = true;
+        GameObject.FindWithTag("Tower").GetComponent<Tower>().canShoot = true;
     }
 
     // Update is called once per frame
