@@ -93,7 +93,7 @@ namespace UnityEngine
 			foreach (Rigidbody2D body in Live ().SelectMany (go => go.GetComponents<Rigidbody2D> ()))
 				if (!body.isKinematic) {
 					body.velocity.y -= 9.81f * Time.deltaTime;
-					body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+					body.transform.position += body.velocity * Time.deltaTime;
 				}
 			foreach (GameObject go in levelLoading ? scene.ToList () : destroyed.ToList ())
 				Remove (go);
