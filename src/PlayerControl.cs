@@ -83,11 +83,11 @@ public class PlayerControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Despite the name, this starts ghost mode and ends it after ghostModeTime. The collider
+    /// Starts ghost mode and ends it after ghostModeTime. The collider
     /// becomes a trigger so hits call OnTriggerEnter2D instead of OnCollisionEnter2D and its death
     /// checks.
     /// </summary>
-    private IEnumerator GhostModeOff()
+    private IEnumerator GhostMode()
     {
         ghostMode = true;
         gameObject.GetComponent<Collider2D>().isTrigger = true;
@@ -108,7 +108,7 @@ public class PlayerControl : MonoBehaviour {
     /// Sets changeSize1 so PowerUps grows the ball toward scale 1, then switches to changeSize2 to
     /// shrink back toward 0.7.
     /// </summary>
-    private IEnumerator BigModeOff()
+    private IEnumerator BigMode()
     {
         bigMode = true;
         changeSize1 = true;
@@ -119,7 +119,7 @@ public class PlayerControl : MonoBehaviour {
 
     }
 
-    private IEnumerator ShieldModeOff()
+    private IEnumerator ShieldMode()
     {
         shieldMode = true;
         shield.SetActive(true);
@@ -204,14 +204,14 @@ public class PlayerControl : MonoBehaviour {
         if(other.gameObject.name == "PowerUp_1")
         {
             Destroy(other.gameObject);
-            StartCoroutine(GhostModeOff());
+            StartCoroutine(GhostMode());
             JumpAudio.PlayOneShot(ghostmodesound);
         }
 
         if(other.gameObject.name == "PowerUp_2")
         {
             Destroy(other.gameObject);
-            StartCoroutine(BigModeOff());
+            StartCoroutine(BigMode());
             // Cleared after the coroutine sets changeSize1, so picking up a second big power-up
             // mid-shrink grows the ball again instead of fighting both lerps.
             changeSize2 = false;
@@ -221,7 +221,7 @@ public class PlayerControl : MonoBehaviour {
         if (other.gameObject.name == "PowerUp_3")
         {
             Destroy(other.gameObject);
-            StartCoroutine(ShieldModeOff());
+            StartCoroutine(ShieldMode());
             JumpAudio.PlayOneShot(ShieldModeSound);
         }
     }
